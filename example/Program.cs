@@ -10,6 +10,7 @@ class Program
         Logger.UseFullTimeFormat = true;
         var player = new UnityEngine.Object();
         Logger.Log("Player spawned at ", player, false);
+        Logger.LogError("Player lost", player, true);
         Logger.LogLv = LogLevel.Warning;
         Logger.Log("held back by LogLv");
         Logger.EnableLog = false;

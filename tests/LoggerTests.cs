@@ -69,4 +69,10 @@ public class LoggerTests : IDisposable
         Logger.Log("hello ", new UnityEngine.Object(), false);
         Assert.Matches(@"^hello \d\d:\d\d:\d\d\.\d{3}\n$", info.ToString());
     }
+
+    [Fact]
+    public void DirectCallWithContextNamesCaller(){
+        Logger.LogError("broken", new UnityEngine.Object(), true);
+        Assert.Matches(@"^Error: \[.*\] broken @ LoggerTests\.DirectCallWithContextNamesCaller\(\):第\d+行\n", errors.ToString());
+    }
 }

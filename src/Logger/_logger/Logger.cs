@@ -16,13 +16,16 @@ namespace LogSystem
         public static LogLevel LogLv = LogLevel.Info;
 
         static string GetStackInfo(){
-            var st = new StackTrace(4, true);
+            var st = new StackTrace(3, true);
             //获取调用堆栈的桢数
             var frameCount = st.FrameCount;
 
 
             //获取反射的桢
             StackFrame frame = st.GetFrame(0);
+            if (frame.GetMethod().ReflectedType == typeof(Logger)){
+                frame = st.GetFrame(1);
+            }
             //获取调用此桢的类or函数信息
             MethodBase methodInfo = frame.GetMethod();
             //获取 调用此桢的类or函数名
