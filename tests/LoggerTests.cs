@@ -37,7 +37,8 @@ public class LoggerTests : IDisposable
     [Fact]
     public void LogsError(){
         Logger.LogError("broken");
-        Assert.StartsWith("Error: [", errors.ToString());
+        Logger.LogError(null);
+        Assert.Matches(@"^Error: \[.*\] broken @ .*\n+Error: \[.*\]  @ LoggerTests\.LogsError\(\)", errors.ToString());
     }
 
     [Fact]

@@ -68,7 +68,7 @@ namespace LogSystem
             if (LogLv > LogLevel.Info){
                 return;
             }
-            message = FormatMessage(message.ToString(), isShowStack);
+            message = FormatMessage(message?.ToString(), isShowStack);
             UnityEngine.Debug.Log(message, context);
         }
 
@@ -82,7 +82,7 @@ namespace LogSystem
             if (LogLv > LogLevel.Error){
                 return;
             }
-            message = FormatMessage(message.ToString(), isShowStack);
+            message = FormatMessage(message?.ToString(), isShowStack);
             UnityEngine.Debug.LogError(message, context);
         }
         public static void LogWarning(object message){
@@ -95,7 +95,7 @@ namespace LogSystem
             if (LogLv > LogLevel.Warning){
                 return;
             }
-            message = FormatMessage(message.ToString(), isShowStack);
+            message = FormatMessage(message?.ToString(), isShowStack);
             UnityEngine.Debug.LogWarning(message, context);
         }
 
