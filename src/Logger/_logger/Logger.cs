@@ -17,8 +17,6 @@ namespace LogSystem
 
         static string GetStackInfo(){
             var st = new StackTrace(3, true);
-            //获取调用堆栈的桢数
-            var frameCount = st.FrameCount;
 
 
             //获取反射的桢
